@@ -1,0 +1,147 @@
+using System;
+using System.Net;
+using System.IO;
+using ICSharpCode.SharpZipLib.BZip2;
+namespace EvvaRo.USDA
+{
+   class Download
+   {
+      static string URL = @"http://www.nutrientfiles.example/USDA/USDA.db.bz2";
+
+      string UncompressedFile;
+      FileLength sofar = new FileLength(0);
+      FileLength filesize;
+      ReadState state;
+      HttpWebRequest request;
+      bool done = false, aborted = false;
+      DateTime starttime;
+
+      class ReadState
+      {
+         public AsyncCallback callback;
+
+         public Stream InputStream = null;
+         public Stream OutputStream = null;
+         public byte[] buffer = new byte[10 * 1024];
+
+         internal void Write(int bytes)
+         {
+            OutputStream.Write(buffer, 0, bytes);
+         }
+
+         internal void Close()
+         {
+            if (OutputStream != null) OutputStream.Close();
+            OutputStream = null;
+         }
+
+      }
+
+      internal Download(string UncompressedFile)
+      {
+         this.UncompressedFile = UncompressedFile;
+         Remote remote = new Remote();
+         filesize = new FileLength(remote.unCompressedSize());
+      }
+
+      internal void GetFile()
+      {
+         request = (HttpWebRequest)HttpWebRequest.Create(URL);
+
+         IAsyncResult result = request.BeginGetResponse(new AsyncCallback(GotResponse), null);
+         starttime = DateTime.Now;
+      }
+
+      private void GotResponse(IAsyncResult response_result)
+      {
+         WebResponse response = request.EndGetResponse(response_result);
+         Stream bz2stream = response.GetResponseStream();
+         state = new ReadState();
+
+         state.InputStream = new BZip2InputStream(bz2stream);
+         state.OutputStream = new FileStream(UncompressedFile, FileMode.Create, FileAccess.Write, FileShare.None);
+
+         state.callback = new AsyncCallback(ReadCallback);
+         IAsyncResult result = state.InputStream.BeginRead(state.buffer, 0, state.buffer.Length, state.callback, state);
+      }
+
+      private void ReadCallback(IAsyncResult result)
+      {
+         ReadState state = (ReadState)result.AsyncState;
+
+         if (!aborted)
+         {
+            int bytes = state.InputStream.EndRead(result);
+
+            if (bytes > 0)
+            {
+               state.Write(bytes);
+               sofar += bytes;
+
+               state.InputStream.BeginRead(state.buffer, 0, state.buffer.Length, state.callback, state);
+            }
+            else
+            {
+               state.Close();
+               done = true;
+            }
+         }
+      }
+
+      public string TotalSize
+      {
+         get
+         {
+            return filesize.ToString();
+         }
+      }
+
+      public string SoFar
+      {
+         get
+         {
+            return sofar.ToString();
+         }
+      }
+
+      public int Percent
+      {
+         get
+         {
+            return (int)((sofar * 100) / filesize);
+         }
+      }
+
+      public double kbps
+      {
+         get
+         {
+            TimeSpan time = DateTime.Now - starttime;
+            try
+            {
+               return sofar.Value / time.TotalSeconds / 1024;
+            }
+            catch (DivideByZeroException)
+            {
+               return 0;
+            }
+         }
+      }
+
+      public bool Done
+      {
+         get
+         {
+            return done;
+         }
+      }
+
+      public void Abort()
+      {
+         aborted = true;
+         request.Abort();
+         if (state != null) state.Close();
+         File.Delete(UncompressedFile);
+      }
+   }
+}
