@@ -243,11 +243,31 @@ namespace EvvaRo.USDA
                             object[] data = new object[reader.FieldCount];
                             reader.GetValues(data);
                             NutrientResult nutrient = new NutrientResult(data);
-                            results.Add(nutrient);
+                            if (Config.Get(Include(nutrient.Code)))
+                                results.Add(nutrient);
                         }
                 }
             }
             return results.ToArray();
+        }
+        /// <summary>
+        /// The setting that says whether a nutrient is shown; Other covers every nutrient not named
+        /// </summary>
+        static Config.Entry Include(int code)
+        {
+            switch (code)
+            {
+                case 255: return Config.Entry.Water;
+                case 203: return Config.Entry.Protein;
+                case 205: return Config.Entry.Carbohydrate;
+                case 291: return Config.Entry.Fibre;
+                case 204: return Config.Entry.Fat;
+                case 269: return Config.Entry.SugarsTotal;
+                case 221: return Config.Entry.Alcohol;
+                case 268: return Config.Entry.Joules;
+                case 208: return Config.Entry.Calories;
+                default: return Config.Entry.Other;
+            }
         }
         public void Dispose()
         {
@@ -379,6 +399,21 @@ namespace EvvaRo.USDA
                 return results.ToArray();
             }
            
+        }
+        /// <summary>
+        /// Hides a nutrient, or shows it again, by its row in HIDE
+        /// </summary>
+        internal void Hide(int code, bool hide)
+        {
+            using (SQLiteCommand com = new SQLiteCommand(connection))
+            {
+                SQLiteParameter parm = new SQLiteParameter();
+                com.Parameters.Add(parm);
+                parm.Value = code;
+                com.CommandText = hide ? "INSERT OR IGNORE INTO HIDE (Nutr_No) VALUES (?)"
+                                       : "DELETE FROM HIDE WHERE Nutr_No = ?";
+                com.ExecuteNonQuery();
+            }
         }
     }
 }

@@ -54,15 +54,23 @@ namespace EvvaRo.USDA
 
       private void GotResponse(IAsyncResult response_result)
       {
-         WebResponse response = request.EndGetResponse(response_result);
-         Stream bz2stream = response.GetResponseStream();
-         state = new ReadState();
+         try
+         {
+            WebResponse response = request.EndGetResponse(response_result);
+            Stream bz2stream = response.GetResponseStream();
+            state = new ReadState();
 
-         state.InputStream = new BZip2InputStream(bz2stream);
-         state.OutputStream = new FileStream(UncompressedFile, FileMode.Create, FileAccess.Write, FileShare.None);
+            // BZip2InputStream reads the whole first block here, so an Abort can end the stream under it
+            state.InputStream = new BZip2InputStream(bz2stream);
+            state.OutputStream = new FileStream(UncompressedFile, FileMode.Create, FileAccess.Write, FileShare.None);
 
-         state.callback = new AsyncCallback(ReadCallback);
-         IAsyncResult result = state.InputStream.BeginRead(state.buffer, 0, state.buffer.Length, state.callback, state);
+            state.callback = new AsyncCallback(ReadCallback);
+            IAsyncResult result = state.InputStream.BeginRead(state.buffer, 0, state.buffer.Length, state.callback, state);
+         }
+         catch (Exception)
+         {
+            if (!aborted) throw;
+         }
       }
 
       private void ReadCallback(IAsyncResult result)

@@ -279,7 +279,7 @@ namespace EvvaRo.USDA
 			this.NutrientGrid.Name = "NutrientGrid";
 			this.NutrientGrid.ReadOnly = true;
 			this.NutrientGrid.RowHeadersVisible = false;
-			this.NutrientGrid.RowTemplate.Height = 16;
+			this.NutrientGrid.RowTemplate.Height = 17;
 			this.NutrientGrid.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
 			this.NutrientGrid.Size = new System.Drawing.Size(316, 361);
 			this.NutrientGrid.TabIndex = 2;
@@ -317,7 +317,7 @@ namespace EvvaRo.USDA
 			this.UnitsGrid.Name = "UnitsGrid";
 			this.UnitsGrid.ReadOnly = true;
 			this.UnitsGrid.RowHeadersVisible = false;
-			this.UnitsGrid.RowTemplate.Height = 16;
+			this.UnitsGrid.RowTemplate.Height = 17;
 			this.UnitsGrid.Size = new System.Drawing.Size(304, 54);
 			this.UnitsGrid.TabIndex = 4;
 			this.UnitsGrid.SelectionChanged += new System.EventHandler(this.UnitsGrid_SelectionChanged);

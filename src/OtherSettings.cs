@@ -83,11 +83,24 @@ namespace EvvaRo.USDA
 				NutrientResult[] Hidden = db.Hidden;
 				foreach(NutrientResult n in Hidden)
 				{
-					this.OtherSelect.Items.Add(n.Name);
+					this.OtherSelect.Items.Add(n);
 					this.OtherSelect.SetItemChecked(
 						OtherSelect.Items.Count-1,
 						!n.Hidden);
 				}
+			}
+			// Set after loading, so only the user's changes are stored
+			this.OtherSelect.ItemCheck += new ItemCheckEventHandler(this.OtherSelect_ItemCheck);
+		}
+		/// <summary>
+		/// Store the choice as the user clicks: unchecked is hidden
+		/// </summary>
+		private void OtherSelect_ItemCheck(object sender, ItemCheckEventArgs e)
+		{
+			using(Database db = new Database())
+			{
+				NutrientResult n = (NutrientResult)OtherSelect.Items[e.Index];
+				db.Hide(n.Code, e.NewValue != CheckState.Checked);
 			}
 		}
 	}
