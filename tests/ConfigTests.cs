@@ -7,6 +7,11 @@ namespace EvvaRo.USDA.Tests
 {
    public class ConfigTests
    {
+      public ConfigTests()
+      {
+         Helpers.AllSettingsOn();
+      }
+
       [Fact]
       public void SettingsAndSearchesAreKeptInTheRegistry()
       {

@@ -12,7 +12,7 @@ namespace EvvaRo.USDA.Tests
    public class DownloadTests : IDisposable
    {
       Process server;
-      string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "USDA.db");
+      string path = Path.Combine(Helpers.NewFolder(), "USDA.db");
 
       /// <summary>
       /// Starts the update server's stand-in on a free port, as the program's proxy
@@ -30,7 +30,6 @@ namespace EvvaRo.USDA.Tests
          server = Process.Start(start);
          server.StandardOutput.ReadLine();
          WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", port);
-         Directory.CreateDirectory(Path.GetDirectoryName(path));
       }
 
       public void Dispose()

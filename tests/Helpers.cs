@@ -13,6 +13,21 @@ namespace EvvaRo.USDA.Tests
    static class Helpers
    {
       /// <summary>
+      /// A folder for this run's files, emptied at its start
+      /// </summary>
+      internal static readonly string Scratch = Path.Combine(Path.GetTempPath(), "usda-tests");
+
+      static Helpers()
+      {
+         if (Directory.Exists(Scratch)) Directory.Delete(Scratch, true);
+      }
+
+      internal static string NewFolder()
+      {
+         return Directory.CreateDirectory(Path.Combine(Scratch, Path.GetRandomFileName())).FullName;
+      }
+
+      /// <summary>
       /// The checkout's folder, found above the test's output
       /// </summary>
       internal static string Root
@@ -32,9 +47,7 @@ namespace EvvaRo.USDA.Tests
       /// </summary>
       internal static string NewDatabase()
       {
-         string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-         Directory.CreateDirectory(dir);
-         string path = Path.Combine(dir, "USDA.db");
+         string path = Path.Combine(NewFolder(), "USDA.db");
          using (SQLiteConnection connection = new SQLiteConnection("Data Source=" + path))
          {
             connection.Open();
