@@ -23,7 +23,7 @@ namespace EvvaRo.Utilities
       public FixedPtTextBox()
       {
          positiveColor = ForeColor;
-         Text = Format();
+         show();
       }
 
       public decimal Value
@@ -77,14 +77,9 @@ namespace EvvaRo.Utilities
          }
       }
 
-      string Format()
-      {
-         return value.ToString("F" + precision, CultureInfo.CurrentCulture);
-      }
-
       void show()
       {
-         Text = Format();
+         Text = value.ToString("F" + precision, CultureInfo.CurrentCulture);
          base.ForeColor = (value < 0) ? negativeColor : positiveColor;
       }
 
