@@ -46,17 +46,20 @@ namespace EvvaRo.USDA
             get
             {
                 string cmd = "SELECT COUNT(*) FROM FOOD_DES";
-                SQLiteCommand command = new SQLiteCommand(connection);
-                command.CommandText = cmd;
-                // The reader is not disposed here, so the command stays open until collected.
-                SQLiteDataReader reader = command.ExecuteReader();
-                int data = 0;
-                if (reader.HasRows)
+                using (SQLiteCommand command = new SQLiteCommand(connection))
                 {
-                    reader.Read();
-                    data = reader.GetInt32(0);
+                    command.CommandText = cmd;
+                    using (SQLiteDataReader reader = command.ExecuteReader())
+                    {
+                        int data = 0;
+                        if (reader.HasRows)
+                        {
+                            reader.Read();
+                            data = reader.GetInt32(0);
+                        }
+                        return data;
+                    }
                 }
-                return data;
             }
         }
         

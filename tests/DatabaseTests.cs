@@ -101,5 +101,18 @@ namespace EvvaRo.USDA.Tests
          Assert.Equal(new[] { "Energy", "Protein", "Total lipid (fat)", "Carbohydrate, by difference",
                "Fiber, total dietary", "Sugars, total" }, Helpers.DialogNutrients(Apples));
       }
+
+      [Fact]
+      public void ReadingTheCountLeavesNoLockOnTheNextChoice()
+      {
+         // The main window reads the count on a start; Other Nutrients then stores a choice
+         using (Database db = new Database())
+            Assert.Equal(9, db.Count);
+         using (Database db = new Database())
+         {
+            db.Hide(301, true);
+            Assert.DoesNotContain(301, db.GetNutrients(Apples).Select(n => n.Code));
+         }
+      }
    }
 }
