@@ -116,6 +116,8 @@ namespace EvvaRo.USDA
          }
          set
          {
+            // The searches stored before go, so none of them comes back
+            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(searchpath, false);
             using (EasyRegistry searches = new EasyRegistry(searchpath, true))
             {
                for (int i = 0; i < value.Length; ++i)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Data;
 using System.Data.SQLite;  // Sqlite.org    
 
@@ -97,12 +98,11 @@ namespace EvvaRo.USDA
                 // Each key becomes a regex anchored at a word start; with wholewords it is
                 // anchored at both ends, so "app" gives \bapp (matches "apple") or \bapp\b (does
                 // not).
-                values.Add(String.Format("\\b{0}{1}", key, wholewords ? "\\b" : ""));
+                values.Add(String.Format("\\b{0}{1}", Regex.Escape(key), wholewords ? "\\b" : ""));
                 where.AppendLine();
             }
-            // If the term has no keys, where is still null here and AppendLine throws; with
-            // manufactured foods included, null is returned and the caller appends nothing after
-            // WHERE.
+            // A term with no keys matches no food
+            if (where == null) where = new StringBuilder("0").AppendLine();
             if (!EvvaRo.USDA.Config.Get(Config.Entry.IncludeManufactured))
                 where.AppendLine("AND ManufacName IS NULL");
             return where;
@@ -117,8 +117,7 @@ namespace EvvaRo.USDA
         {
             List<FoodGroupResult> list = new List<FoodGroupResult>();
             int count = 0;
-            // The WHERE clause is completed by makewhere, so the term must hold at least one key
-            // or the SQL is left incomplete.
+            // The WHERE clause is completed by makewhere
             StringBuilder sql = new StringBuilder(
                 "SELECT COUNT(*) AS count, FdGrp_Desc, FdGrp_Cd\r\n" +
                 "                                    FROM FOOD_DES LEFT JOIN FD_GROUP USING (FdGrp_Cd)\r\n" +
@@ -182,7 +181,7 @@ namespace EvvaRo.USDA
  
             // The group placeholder comes after all term placeholders in the text, so its
             // parameter must be added after the term values below.
-            if (group.Code != null) where.AppendLine("AND FdGrp_Cd = ?");
+            if (group != null && group.Code != null) where.AppendLine("AND FdGrp_Cd = ?");
             where.AppendLine(sql2);
             List<FoodResult> lst = new List<FoodResult>();
             using (SQLiteCommand com = new SQLiteCommand(connection))
@@ -193,7 +192,7 @@ namespace EvvaRo.USDA
                     com.Parameters.Add(termParm);
                     termParm.Value = value;
                 }
-                if (group.Code != null)
+                if (group != null && group.Code != null)
                 {
                     SQLiteParameter parm = new SQLiteParameter();
                     com.Parameters.Add(parm);

@@ -14,6 +14,7 @@ namespace EvvaRo.USDA
       ReadState state;
       HttpWebRequest request;
       bool done = false, aborted = false;
+      Exception error = null;
       DateTime starttime;
 
       class ReadState
@@ -33,6 +34,8 @@ namespace EvvaRo.USDA
          {
             if (OutputStream != null) OutputStream.Close();
             OutputStream = null;
+            if (InputStream != null) InputStream.Close();
+            InputStream = null;
          }
 
       }
@@ -67,9 +70,9 @@ namespace EvvaRo.USDA
             state.callback = new AsyncCallback(ReadCallback);
             IAsyncResult result = state.InputStream.BeginRead(state.buffer, 0, state.buffer.Length, state.callback, state);
          }
-         catch (Exception)
+         catch (Exception e)
          {
-            if (!aborted) throw;
+            if (!aborted) error = e;
          }
       }
 
@@ -77,22 +80,30 @@ namespace EvvaRo.USDA
       {
          ReadState state = (ReadState)result.AsyncState;
 
-         if (!aborted)
+         try
          {
-            int bytes = state.InputStream.EndRead(result);
-
-            if (bytes > 0)
+            if (!aborted)
             {
-               state.Write(bytes);
-               sofar += bytes;
+               int bytes = state.InputStream.EndRead(result);
 
-               state.InputStream.BeginRead(state.buffer, 0, state.buffer.Length, state.callback, state);
+               if (bytes > 0)
+               {
+                  state.Write(bytes);
+                  sofar += bytes;
+
+                  state.InputStream.BeginRead(state.buffer, 0, state.buffer.Length, state.callback, state);
+               }
+               else
+               {
+                  state.Close();
+                  done = true;
+               }
             }
-            else
-            {
-               state.Close();
-               done = true;
-            }
+         }
+         catch (Exception e)
+         {
+            // An Abort can close the streams under a read or a write
+            if (!aborted) error = e;
          }
       }
 
@@ -127,7 +138,7 @@ namespace EvvaRo.USDA
             TimeSpan time = DateTime.Now - starttime;
             try
             {
-               return sofar.Value / time.TotalSeconds / 1024;
+               return (double)(sofar.Value / (decimal)time.TotalSeconds / 1024);
             }
             catch (DivideByZeroException)
             {
@@ -141,6 +152,17 @@ namespace EvvaRo.USDA
          get
          {
             return done;
+         }
+      }
+
+      /// <summary>
+      /// What stopped the download, or null
+      /// </summary>
+      public Exception Error
+      {
+         get
+         {
+            return error;
          }
       }
 

@@ -21,7 +21,7 @@ namespace EvvaRo.USDA
 			InitializeComponent();
 		}
 		/// <summary>
-		/// Follow the download until it is done
+		/// Follow the download until it is done, or say why it failed
 		/// </summary>
 		private void UpdateTimer_Tick(object sender, System.EventArgs e)
 		{
@@ -29,6 +29,13 @@ namespace EvvaRo.USDA
 			SoFar.Text = String.Format("{0} of {1} ({2:N1} KB/s)", download.SoFar, download.TotalSize, download.kbps);
 			if (download.Done)
 				this.DialogResult = DialogResult.OK;
+			else if (download.Error != null)
+			{
+				UpdateTimer.Stop();
+				MessageBox.Show(this, "The download failed: " + download.Error.Message, "USDA",
+					MessageBoxButtons.OK, MessageBoxIcon.Error);
+				this.DialogResult = DialogResult.Abort;
+			}
 		}
 		/// <summary>
 		/// Closed before the end, by Cancel or otherwise: stop and drop the part written

@@ -60,6 +60,7 @@ namespace EvvaRo.USDA {
             dlg.Location = new Point(button.Location.X + 50 + this.Location.X,
                 button.Location.Y + this.Location.Y + 50);
             dlg.ShowDialog(this);
+            dlg.Dispose();
         }
     } // End of class Settings2
 } // End of namespace

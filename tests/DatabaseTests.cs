@@ -41,6 +41,7 @@ namespace EvvaRo.USDA.Tests
          Assert.Equal(new[] { "  3 All Foods", "  1 Baked Products", "  1 Breakfast Cereals", "  1 Fruits and Fruit Juices" },
             Groups("apple", true));
          Assert.Equal(new[] { "  1 All Foods", "  1 Fruits and Fruit Juices" }, Groups("pineapple", false));
+         Assert.Empty(Groups(", ;", false));
       }
 
       [Fact]
@@ -48,6 +49,7 @@ namespace EvvaRo.USDA.Tests
       {
          Config.Set(Config.Entry.IncludeManufactured, false);
          Assert.Equal(new[] { "  4 All Foods", "  1 Baked Products", "  3 Fruits and Fruit Juices" }, Groups("apple", false));
+         Assert.Empty(Groups(",", false));
          using (Database db = new Database())
             Assert.Empty(db.SearchFood("jacks", new FoodGroupResult(0, "All Foods", null), false));
       }

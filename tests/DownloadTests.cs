@@ -3,8 +3,10 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using System.Data.SQLite;
+using ICSharpCode.SharpZipLib.BZip2;
 using Xunit;
 
 namespace EvvaRo.USDA.Tests
@@ -62,7 +64,50 @@ namespace EvvaRo.USDA.Tests
          download.Abort();
          Thread.Sleep(500);
          Assert.False(download.Done);
+         Assert.Null(download.Error);
          Assert.False(File.Exists(path));
+      }
+
+      static void AssertFails(Download download)
+      {
+         for (int i = 0; i < 100 && download.Error == null; ++i)
+            Thread.Sleep(100);
+         Assert.NotNull(download.Error);
+         Assert.False(download.Done);
+      }
+
+      [Fact]
+      public void ADownloadThatFailsSaysWhy()
+      {
+         Download broken = new Download(path), refused = new Download(path);
+         // The server hangs up halfway through three blocks, so the first is read and the second fails
+         MemoryStream bz2 = new MemoryStream();
+         using (BZip2OutputStream output = new BZip2OutputStream(bz2, 1))
+         {
+            Random random = new Random(1);
+            for (int i = 0; i < 300000; ++i)
+               output.WriteByte((byte)random.Next(256));
+         }
+         byte[] data = bz2.ToArray();
+         TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+         listener.Start();
+         WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+         broken.GetFile();
+         using (TcpClient client = listener.AcceptTcpClient())
+         {
+            NetworkStream stream = client.GetStream();
+            StreamReader request = new StreamReader(stream);
+            while (request.ReadLine().Length > 0) { }
+            byte[] head = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + data.Length + "\r\n\r\n");
+            stream.Write(head, 0, head.Length);
+            stream.Write(data, 0, data.Length / 2);
+         }
+         AssertFails(broken);
+
+         // Then no server answers at all
+         listener.Stop();
+         refused.GetFile();
+         AssertFails(refused);
       }
 
       [Fact]
