@@ -93,7 +93,7 @@ namespace EvvaRo.USDA
                 // The first key opens the clause and later keys are joined with AND, so a food
                 // must match every key.
                 if (where == null) where = new StringBuilder();
-                else where.AppendFormat("AND ");
+                else where.Append("AND ");
                 where.Append("Long_Desc REGEXP ?");
                 // Each key becomes a regex anchored at a word start; with wholewords it is
                 // anchored at both ends, so "app" gives \bapp (matches "apple") or \bapp\b (does
@@ -103,7 +103,7 @@ namespace EvvaRo.USDA
             }
             // A term with no keys matches no food
             if (where == null) where = new StringBuilder("0").AppendLine();
-            if (!EvvaRo.USDA.Config.Get(Config.Entry.IncludeManufactured))
+            if (!Config.Get(Config.Entry.IncludeManufactured))
                 where.AppendLine("AND ManufacName IS NULL");
             return where;
         }
@@ -173,16 +173,16 @@ namespace EvvaRo.USDA
             string sql = "SELECT Long_Desc, NDB_No, ManufacName\r\n" +
                               "            FROM FOOD_DES \r\n" +
                               "            WHERE ";
-            string sql2 = "ORDER BY Long_Desc ASC";
+            string order = "ORDER BY Long_Desc ASC";
  
-            StringBuilder where = new StringBuilder(sql);
+            StringBuilder query = new StringBuilder(sql);
             List<string> values = new List<string>();
-            where.Append(makewhere(term, wholewords, values));
+            query.Append(makewhere(term, wholewords, values));
  
             // The group placeholder comes after all term placeholders in the text, so its
             // parameter must be added after the term values below.
-            if (group != null && group.Code != null) where.AppendLine("AND FdGrp_Cd = ?");
-            where.AppendLine(sql2);
+            if (group != null && group.Code != null) query.AppendLine("AND FdGrp_Cd = ?");
+            query.AppendLine(order);
             List<FoodResult> lst = new List<FoodResult>();
             using (SQLiteCommand com = new SQLiteCommand(connection))
             {
@@ -198,7 +198,7 @@ namespace EvvaRo.USDA
                     com.Parameters.Add(parm);
                     parm.Value = group.Code;
                 }
-                com.CommandText = where.ToString();
+                com.CommandText = query.ToString();
                 using (SQLiteDataReader reader = com.ExecuteReader())
                 {
                     if (reader.HasRows)
@@ -321,7 +321,7 @@ namespace EvvaRo.USDA
                 com.Parameters.Add(parm);
                 com.Parameters.Add(parm);
                 parm.Value = Food.Code;
-                com.CommandText = command.ToString();
+                com.CommandText = command;
                 using (SQLiteDataReader reader = com.ExecuteReader())
                 {
                     while (reader.Read())
