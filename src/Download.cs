@@ -43,15 +43,14 @@ namespace EvvaRo.USDA
       internal Download(string UncompressedFile)
       {
          this.UncompressedFile = UncompressedFile;
-         Remote remote = new Remote();
-         filesize = new FileLength(remote.unCompressedSize());
+         filesize = new FileLength(new Remote().unCompressedSize());
       }
 
       internal void GetFile()
       {
          request = (HttpWebRequest)HttpWebRequest.Create(URL);
 
-         IAsyncResult result = request.BeginGetResponse(new AsyncCallback(GotResponse), null);
+         request.BeginGetResponse(new AsyncCallback(GotResponse), null);
          starttime = DateTime.Now;
       }
 
@@ -68,7 +67,7 @@ namespace EvvaRo.USDA
             state.OutputStream = new FileStream(UncompressedFile, FileMode.Create, FileAccess.Write, FileShare.None);
 
             state.callback = new AsyncCallback(ReadCallback);
-            IAsyncResult result = state.InputStream.BeginRead(state.buffer, 0, state.buffer.Length, state.callback, state);
+            state.InputStream.BeginRead(state.buffer, 0, state.buffer.Length, state.callback, state);
          }
          catch (Exception e)
          {
