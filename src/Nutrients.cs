@@ -74,7 +74,7 @@ namespace EvvaRo.USDA
 
 			// Populate the unit list
 			foreach(Weight w in weights)
-				UnitsGrid.Rows.Add(new Object[] { w.Unit }); ;
+				UnitsGrid.Rows.Add(new Object[] { w.Unit });
 		}
 		/// <summary>
 		/// Setup the nutrient list for this food
@@ -126,7 +126,7 @@ namespace EvvaRo.USDA
 			else
 			{
 				Quantity.Precision = 1;
-				Quantity.ScrollIncrement = (decimal)0.1;
+				Quantity.ScrollIncrement = 0.1m;
 			}
 			// Set the quantity into the quantity display
 			Quantity.Value = CurrentWeight.Amount;
@@ -141,7 +141,7 @@ namespace EvvaRo.USDA
 		private void updateValues()
 		{
 			// Stays zero while no unit is selected, so the Net column is formatted for zero grams.
-			decimal Qty = 0;
+			decimal grams = 0;
 
 			if(CurrentWeight == null)
 				GramsEquiv.Text = "";
@@ -149,8 +149,8 @@ namespace EvvaRo.USDA
 			{ // Compute  equivalent gram amount
 				// Quantity times the unit's Grams, rounded to one decimal: 2 × 28.35 = 56.70,
 				// shown as 56.7.
-				Qty = Math.Round(Quantity.Value * CurrentWeight.Grams, 1);
-				GramsEquiv.Text = String.Format("({0} grams)", Qty);
+				grams = Math.Round(Quantity.Value * CurrentWeight.Grams, 1);
+				GramsEquiv.Text = String.Format("({0} grams)", grams);
 			}
 
 			// Null until SetupNutrientGrid runs, so an earlier call updates only the grams label.
@@ -160,7 +160,7 @@ namespace EvvaRo.USDA
 				// column is sortable; Cells[2] is Net.
 				for(int i = 0; i < CurrentNutrients.Length; i++)
 					NutrientGrid.Rows[i].Cells[2].Value =
-						CurrentNutrients[i].Format(Qty);
+						CurrentNutrients[i].Format(grams);
 			}
 		}
 		/// <summary>
