@@ -19,9 +19,9 @@ namespace EvvaRo.USDA {
             IncNut.Items.Clear();
             Regex capsplit = new Regex(@"\B([A-Z])", RegexOptions.Compiled);
 
-            // Entries 5 to 12 of Config.Entry are listed by name, with a space put before each
-            // inner capital, so "SugarsTotal" becomes "Sugars Total".
-            for (int i = 5; i < 13; i++) {
+            // The nutrient entries of Config.Entry, Water to Other, are listed by name, with a
+            // space put before each inner capital, so "SugarsTotal" becomes "Sugars Total".
+            for (int i = (int)Config.Entry.Water; i < (int)Config.Entry.Items; i++) {
                 string item = ((Config.Entry)i).ToString();
                 item = capsplit.Replace(item, " $1");
                 int j = IncNut.Items.Count;
