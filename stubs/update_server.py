@@ -7,7 +7,7 @@ CompressedSize and unCompressedSize with the real byte sizes of what it serves.
 The program reaches it as its HTTP proxy: http_proxy=http://127.0.0.1:PORT
 Usage: python3 stubs/update_server.py PORT
 """
-import bz2, os, re, sqlite3, sys, tempfile, time
+import bz2, os, sqlite3, sys, tempfile, time
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import urlsplit
 
@@ -42,11 +42,8 @@ class Handler(BaseHTTPRequestHandler):
             time.sleep(SECONDS / len(chunks))
 
     def do_POST(self):
-        body = self.rfile.read(int(self.headers.get("Content-Length", 0))).decode("utf-8", "replace")
+        self.rfile.read(int(self.headers.get("Content-Length", 0)))
         action = self.headers.get("SOAPAction", "").strip('"').split("/")[-1]
-        if action not in SIZES:
-            found = re.search(r"<(?:\w+:)?(CompressedSize|unCompressedSize)\b", body)
-            action = found.group(1) if found else ""
         if action not in SIZES:
             self.send_error(500, "Unknown method")
             return
